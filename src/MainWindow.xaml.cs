@@ -100,7 +100,7 @@ namespace WpfApplication3
         {
             galeries.Clear();
             listShow.Clear();
-            imageNameList.Clear();
+            imageNameList = new List<string>();
             for (var i = 0; i < imagesList.Count; i++)
             {
                 galeries.Add(new Galery() { Path = imagesList[i], Rating = 1 });
@@ -119,7 +119,7 @@ namespace WpfApplication3
         {
             try
             {
-                imageNameList.Clear();
+                imageNameList = new List<string>();
                 listShow.Clear();
                 if (tmp > 0)
                 {
@@ -156,6 +156,9 @@ namespace WpfApplication3
                     // SortImage again with 0 and resets the slider.
                     BoxRating.SelectedIndex = 0;
                 }
+                // Maximum is set here, once listShow is rebuilt, so that every re-filter (a
+                // filter, a rating change, the reset to "All") keeps the slider within listShow.
+                SliderImage.Maximum = listShow.Count - 1;
                 SliderImage_OnValueChanged(SliderImage, null);
             }
             catch (Exception exception)
@@ -166,7 +169,6 @@ namespace WpfApplication3
 
         /// <summary>
         /// Move the slider to the left by one 
-        /// and select combobox index to the left by 1
         /// </summary>
         private void BtnPrev_OnClick(object sender, RoutedEventArgs e)
         {
@@ -178,10 +180,7 @@ namespace WpfApplication3
 
                     return;
                 }
-                // The slider and the name combobox are stepped together so that both keep the same
-                // index.
                 SliderImage.Value--;
-                BoxImageName.SelectedIndex--;
             }
             catch (Exception)
             {
@@ -191,7 +190,6 @@ namespace WpfApplication3
 
         /// <summary>
         /// Move the slider to the right by one 
-        // and select combobox index to the right by 1 
         /// </summary>
         private void BtnNext_OnClick(object sender, RoutedEventArgs e)
         {
@@ -204,7 +202,6 @@ namespace WpfApplication3
                 }
 
                 SliderImage.Value++;
-                BoxImageName.SelectedIndex++;
             }
             catch (Exception)
             {
@@ -232,9 +229,11 @@ namespace WpfApplication3
             {
                 if (imagesList.Count > 0)
                 {
-                    // Rebinding here keeps the name combobox in step with listShow after each
-                    // filter.
+                    // imageNameList is a new list after each load or filter, so rebinding here
+                    // keeps the name combobox in step with listShow, and selecting the shown
+                    // image keeps it in step with the slider.
                     BoxImageName.ItemsSource = imageNameList;
+                    BoxImageName.SelectedIndex = (int)SliderImage.Value;
                     // The slider value indexes listShow, so Maximum must stay at listShow.Count -
                     // 1 or this lookup goes out of range.
                     ImagePlase.Source = new BitmapImage(new Uri(listShow[(int)SliderImage.Value].Path.FullName));
@@ -325,9 +324,6 @@ namespace WpfApplication3
         {
             SliderImage.Value = SliderImage.Minimum;
             SortImage(BoxRating.SelectedIndex);
-            // Maximum is set after SortImage because only then does listShow hold the filtered
-            // images; before that the slider may still allow indices from the old list.
-            SliderImage.Maximum = listShow.Count - 1;
         }
 
         private void BoxImageName_OnSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
