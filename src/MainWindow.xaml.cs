@@ -114,25 +114,25 @@ namespace WpfApplication3
         /// <summary>
         /// Sorting images by rating and forming a list of file names for naming three. Then displayed on the slider.
         /// </summary>
-        /// <param name="tmp">Index of selected items in combobox</param>
-        private void SortImage(int tmp)
+        /// <param name="ratingFilter">Index of selected items in combobox</param>
+        private void SortImage(int ratingFilter)
         {
             try
             {
                 imageNameList = new List<string>();
                 listShow.Clear();
-                if (tmp > 0)
+                if (ratingFilter > 0)
                 {
                     for (var i = 0; i < galeries.Count; i++)
                     {
-                        if (galeries[i].Rating == tmp)
+                        if (galeries[i].Rating == ratingFilter)
                         {
                             listShow.Add(galeries[i]);
                             imageNameList.Add(galeries[i].Path.Name.ToString());
                         }
                     }
                 }
-                else if (tmp == 0)
+                else if (ratingFilter == 0)
                 {
                     for (var i = 0; i < galeries.Count; i++)
                     {
@@ -274,8 +274,8 @@ namespace WpfApplication3
         /// <summary>
         /// Change rate in the shown image
         /// </summary>
-        /// <param name="tmp">Assigned value</param>
-        private void ChangeRating(int tmp)
+        /// <param name="rating">Assigned value</param>
+        private void ChangeRating(int rating)
         {
             try
             {
@@ -286,7 +286,7 @@ namespace WpfApplication3
                     // listShow holds the same Galery objects as galeries.
                     if (galeries[i].Path == shown.Path)
                     {
-                        galeries[i].Rating = tmp;
+                        galeries[i].Rating = rating;
                         if (BoxRating.SelectedIndex >= 0)
                         {
                             // Re-filtering after a rating change removes the image from the view
