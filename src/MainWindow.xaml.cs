@@ -107,7 +107,7 @@ namespace WpfApplication3
                 // listShow and imageNameList are filled in the same order, so the slider index and
                 // the name combobox index point to the same image.
                 listShow.Add(galeries[i]);
-                imageNameList.Add(galeries[i].Path.Name.ToString());
+                imageNameList.Add(galeries[i].Path.Name);
             }
         }
 
@@ -128,7 +128,7 @@ namespace WpfApplication3
                         if (galeries[i].Rating == ratingFilter)
                         {
                             listShow.Add(galeries[i]);
-                            imageNameList.Add(galeries[i].Path.Name.ToString());
+                            imageNameList.Add(galeries[i].Path.Name);
                         }
                     }
                 }
@@ -137,7 +137,7 @@ namespace WpfApplication3
                     for (var i = 0; i < galeries.Count; i++)
                     {
                         listShow.Add(galeries[i]);
-                        imageNameList.Add(galeries[i].Path.Name.ToString());
+                        imageNameList.Add(galeries[i].Path.Name);
                     }
                 }
                 // When a rating filter matches nothing, all images are shown again and the filter
@@ -148,7 +148,7 @@ namespace WpfApplication3
                     for (var i = 0; i < galeries.Count; i++)
                     {
                         listShow.Add(galeries[i]);
-                        imageNameList.Add(galeries[i].Path.Name.ToString());
+                        imageNameList.Add(galeries[i].Path.Name);
                     }
 
                     ShowMessage("Error! Match not found!");
